@@ -1,0 +1,60 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class LoadFriend : MonoBehaviour
+{
+  private static string[] nameArray;
+  private int length = 0;
+  private static bool isSet = false;
+
+  private GameObject ShowFriendPanel;
+  private float PanelHeight;
+  private Toggle friend;
+
+  public static string[] NameArray
+  {
+    set
+    {
+      nameArray = value;
+      isSet = true;
+    }
+  }
+
+  void Start()
+  {
+    string code = UserInfor.UserCode;
+    FindFriend(code);
+    ShowFriendPanel = GameObject.FindGameObjectWithTag("ShowFriendPanel");
+    GameObject Load = Resources.Load("Prefabs/FriendToggle") as GameObject;
+    friend = Load.GetComponent<Toggle>();
+  }
+
+  void Update()
+  {
+    if (isSet)
+    {
+      isSet = false;
+      foreach (string name in nameArray)
+      {
+        length++;
+        ShowFriend(name);
+      }
+    }
+
+  }
+
+
+  private void FindFriend(string code)
+  {
+    byte[] b = AddProtocol.IncodeCommand(5, code);
+    GameObject.FindGameObjectWithTag("ClientConn").GetComponent<ClientConn>().SendServerMessage(b);
+  }
+
+  public void ShowFriend(string name)
+  {
+    Toggle a = Instantiate(friend, ShowFriendPanel.transform);
+    a.group = ShowFriendPanel.GetComponent<ToggleGroup>();
+    a.name = name;
+    a.GetComponentInChildren<Text>().text = name;
+  }
+}

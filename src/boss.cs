@@ -1,0 +1,193 @@
+using UnityEngine;
+using System.Collections;
+
+public class boss : MonoBehaviour
+{
+  public int hp;
+  public float speed;
+
+  public AudioSource aud;
+  public AudioClip fire;
+
+  public GameObject gam;
+  public GameObject[] trash;
+  public GameObject player;
+  public GameObject bullet;
+  public GameObject bullet_c;
+  public float forth;
+  public float add;
+  public float firetime;
+  public float intervaltime = 1.5f;
+  private float distance;
+  private float ss;
+  public bool hurt;
+  public bool c_hp;
+  public GameObject help;
+  void Start()
+  {
+    hp = 8;
+    player = GameObject.Find("player");
+    firetime = 0.0f;
+    add = 1;
+    aud = gameObject.GetComponent<AudioSource>();
+  }
+
+  void FixedUpdate()
+  {
+    distance = Vector2.Distance(gameObject.transform.position, player.transform.position);
+    ss = (gameObject.transform.position - player.transform.position).x;
+    float s1 = (gameObject.transform.position - player.transform.position).x;
+    if (ss < 0 && Mathf.Abs(s1) > 1)
+    {
+      gameObject.GetComponent<SpriteRenderer>().flipX = true;
+      ss = -1;
+    }
+    else
+    {
+      gameObject.GetComponent<SpriteRenderer>().flipX = false; ss = 1;
+    }
+    if (!hurt)
+    {
+      firebullet();
+      BossMove();
+    }
+    else if (hurt)
+    {
+      gameObject.GetComponent<Animator>().SetBool("hurt", true);
+    }
+    clear();
+    if (hp <= 0)
+      dead();
+  }
+
+  public void fire_1()
+  {
+    bullet = Instantiate(bullet_c);
+    bullet.transform.position = new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, -2);
+  }
+  public void fire_2()
+  {
+    float l = -18;
+    for (int a = 0; a < 3; a++)
+    {
+      bullet = Instantiate(bullet_c);
+      bullet.transform.position = new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, -2);
+      bullet.transform.eulerAngles = new Vector3(0.0f, 0.0f, l);
+      l += 18;
+
+    }
+  }
+  public void firebullet()
+{
+  if (distance < 20 && hp > 4)
+  {
+    if (Time.time > firetime + intervaltime)
+    {
+      fire_1();
+      aud.Play();
+      firetime = Time.time + intervaltime;
+      
+
+      add++;
+    }
+  }
+  else if (distance < 20 && hp <= 4)
+  {
+    if (Time.time > firetime + intervaltime)
+    {
+      fire_2();
+      aud.Play();
+      firetime = Time.time + intervaltime;
+      add++;
+    }
+  }
+}
+  public void BossMove()
+{
+  if (add % 10 == 0)
+  {
+    StartCoroutine(move2());
+    if (speed == 5)
+    {
+      gameObject.transform.Translate(Vector3.left * forth * speed * Time.deltaTime);
+    }
+    StartCoroutine(move());
+  }
+}
+  public void OnTriggerStay2D(Collider2D co)
+{
+  if (co.gameObject.tag == "sounds")
+  {
+    hurt = true;
+    if (c_hp == false)
+    {
+      hp--;
+      c_hp = true;
+    }
+    Destroy(co.gameObject);
+  }
+}
+  public void clear()
+{
+  if (hp < 6 && trash[0] != null)
+  {
+    trash[0].gameObject.transform.Translate(Vector2.left * -ss * 2 * Time.deltaTime);
+    StartCoroutine(de(trash[0], 1));
+  }
+  if (hp < 4 && trash[1] != null)
+
+  {
+    trash[1].gameObject.transform.Translate(Vector2.left * -ss * 2 * Time.deltaTime);
+    StartCoroutine(de(trash[1], 1));
+  }
+  if (hp < 2 && trash[2] != null)
+
+  {
+    trash[2].gameObject.transform.Translate(Vector2.up * ss * 2 * Time.deltaTime);
+    StartCoroutine(de(trash[2], 1));
+  }
+}
+  public void dead()
+{
+  hurt = true;
+  work.mo = 2;
+  gameObject.GetComponent<Animator>().SetTrigger("dead");
+  gameObject.transform.Translate(Vector2.up * 1.5f * Time.deltaTime);
+}
+  public void Cleaning()
+  {
+    aud.clip = fire;
+    aud.Play();
+  }
+  public void Gam()
+{
+  Instantiate(gam);
+  gam.transform.position = new Vector2(1.1f, -1.5f);
+  help.gameObject.SetActive(true);
+}
+  public void coat()
+{
+  gameObject.GetComponent<Animator>().SetBool("hurt", false);
+  hurt = false;
+  c_hp = false;
+}
+
+  IEnumerator move()
+{
+  yield return new WaitForSeconds(2.5f);
+  speed = 0;
+  intervaltime = 1.5f;
+}
+  IEnumerator move2()
+{
+  yield return new WaitForSeconds(1);
+  speed = 5;
+  forth = ss;
+}
+  IEnumerator de(GameObject co, float time)
+{
+  yield return new WaitForSeconds(1);
+  Destroy(co);
+}
+
+}
