@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class ShowOnText : MonoBehaviour
+{
+  public string Data
+  {
+    set { GetComponent<Text>().text += value + "\n"; }
+  }
+}

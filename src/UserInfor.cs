@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class UserInfor : MonoBehaviour
+{
+  public static string UserCode;
+}

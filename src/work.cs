@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class work : MonoBehaviour
+{
+  public static int mo;
+}
