@@ -15,16 +15,11 @@ namespace UnityEngine
     public static bool operator ==(Object a, Object b) => a is null || a.dead ? b is null || b.dead : ReferenceEquals(a, b);
     public static bool operator !=(Object a, Object b) => !(a == b);
     internal Object Copy() => (Object)MemberwiseClone();
-    public static T Instantiate<T>(T original) where T : Object => Engine.Clone(original);
-    public static T Instantiate<T>(T original, Transform parent) where T : Object
-    {
-      T copy = Engine.Clone(original);
-      Engine.Go(copy).transform.parent = parent;
-      return copy;
-    }
+    public static T Instantiate<T>(T original) where T : Object => Engine.Clone(original, null);
+    public static T Instantiate<T>(T original, Transform parent) where T : Object => Engine.Clone(original, parent);
     public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
     {
-      T copy = Engine.Clone(original);
+      T copy = Engine.Clone(original, null);
       Engine.Go(copy).transform.position = position;
       Engine.Go(copy).transform.rotation = rotation;
       return copy;
@@ -35,20 +30,18 @@ namespace UnityEngine
   public class GameObject : Object
   {
     internal readonly List<Component> comps = new List<Component>();
-    bool active = true;
     public string tag = "Untagged";
     public readonly Transform transform;
     public GameObject gameObject => this;
-    public bool activeSelf => active;
-    public bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
-
+    public bool activeSelf { get; private set; } = true;
+    public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
     public GameObject(string name)
     {
       this.name = name;
       transform = AddComponent<Transform>();
       Engine.Objects.Add(this);
     }
-    public void SetActive(bool value) => active = value;
+    public void SetActive(bool value) => activeSelf = value;
     public Component AddComponent(Type type)
     {
       var c = (Component)Activator.CreateInstance(type);
@@ -69,7 +62,7 @@ namespace UnityEngine
     internal int life;
     public GameObject gameObject { get; internal set; }
     public Transform transform => gameObject.transform;
-    public string tag { get => gameObject.tag; set => gameObject.tag = value; }
+    public string tag => gameObject.tag;
     public override string name { get => gameObject.name; set => gameObject.name = value; }
     public T GetComponent<T>() where T : class => gameObject.GetComponent<T>();
     public T GetComponentInChildren<T>() where T : class => gameObject.GetComponentInChildren<T>();
@@ -86,11 +79,10 @@ namespace UnityEngine
     public void InvokeRepeating(string methodName, float time, float repeatRate) => StartCoroutine(Repeat(methodName, time, repeatRate));
     IEnumerator Repeat(string methodName, float time, float repeatRate)
     {
-      yield return new WaitForSeconds(time);
-      while (true)
+      for (var wait = new WaitForSeconds(time); ; wait = new WaitForSeconds(repeatRate))
       {
+        yield return wait;
         Engine.Call(this, methodName);
-        yield return new WaitForSeconds(repeatRate);
       }
     }
   }
@@ -131,15 +123,13 @@ namespace UnityEngine
     }
   }
 
-  // The host's side of the engine: the scene's objects and the frame loop.
+  // The host's side: the scene's objects and the frame loop.
   public static class Engine
   {
     public static readonly List<GameObject> Objects = new List<GameObject>();
     internal static readonly List<(Object obj, float at)> destroys = new List<(Object, float)>();
-    static readonly List<Routine> routines = new List<Routine>();
-    class Routine { public MonoBehaviour owner; public IEnumerator e; public float at; }
+    static readonly List<(MonoBehaviour owner, IEnumerator routine, float[] at)> routines = new List<(MonoBehaviour, IEnumerator, float[])>();
 
-    // Runs frames of Time.deltaTime each.
     public static void Run(int frames)
     {
       for (; frames > 0; frames--)
@@ -151,7 +141,7 @@ namespace UnityEngine
           body.transform.position += (Vector3)(body.velocity * Time.deltaTime);
         Each("Update", 0);
         foreach (var r in routines.ToList())
-          if (r.owner.dead || Due(r.at) && !Step(r)) routines.Remove(r);
+          if (r.owner.dead || Due(r.at[0]) && !Step(r.routine, r.at)) routines.Remove(r);
         foreach (var d in destroys.ToList())
           if (Due(d.at)) { destroys.Remove(d); Kill(d.obj); }
         Time.time += Time.deltaTime;
@@ -159,37 +149,33 @@ namespace UnityEngine
     }
     static bool Due(float at) => Time.time + 1e-4f >= at;
     static List<Component> Live() => Objects.Where(g => g.activeInHierarchy).SelectMany(g => g.comps).ToList();
+    // Awake and Start once each, then FixedUpdate or Update, on live components.
     static void Each(string method, int life)
     {
       foreach (var c in Live())
         if (!c.dead && c.gameObject.activeInHierarchy && (c as Behaviour)?.enabled != false && c.life == (life > 0 ? life - 1 : 2))
         {
-          if (life > 0) c.life = life;
+          c.life = Math.Max(c.life, life);
           Call(c, method);
         }
     }
-    internal static void Call(object target, string method)
+    // The most derived method of that name, private or not, as Unity finds it.
+    internal static void Call(object target, string method) =>
+      target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(target, BindingFlags.DoNotWrapExceptions, null, null, null);
+    internal static void Start(MonoBehaviour owner, IEnumerator routine)
     {
-      for (var t = target.GetType(); t != null; t = t.BaseType)
-      {
-        var m = t.GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-        if (m != null) { m.Invoke(target, BindingFlags.DoNotWrapExceptions, null, null, null); return; }
-      }
+      var at = new float[1];
+      if (Step(routine, at)) routines.Add((owner, routine, at));
     }
-    internal static void Start(MonoBehaviour owner, IEnumerator e)
+    static bool Step(IEnumerator routine, float[] at)
     {
-      var r = new Routine { owner = owner, e = e };
-      if (Step(r)) routines.Add(r);
-    }
-    static bool Step(Routine r)
-    {
-      if (!r.e.MoveNext()) return false;
-      r.at = Time.time + (r.e.Current is WaitForSeconds w ? w.seconds : 1e-3f);
+      if (!routine.MoveNext()) return false;
+      at[0] = Time.time + (routine.Current is WaitForSeconds w ? w.seconds : 1e-3f);
       return true;
     }
     internal static void Kill(Object obj)
     {
-      if (obj is null || obj.dead) return;
+      if (obj.dead) return;
       obj.dead = true;
       if (!(obj is GameObject g)) return;
       foreach (var child in g.transform.children.ToList()) Kill(child.gameObject);
@@ -203,17 +189,17 @@ namespace UnityEngine
     }
     internal static void Load()
     {
-      foreach (var g in Objects.ToList()) Kill(g);
+      Objects.ToList().ForEach(Kill);
       routines.Clear();
       destroys.Clear();
       Time.time = 0;
     }
     internal static GameObject Go(Object obj) => obj as GameObject ?? ((Component)obj).gameObject;
-    // A copy of the object with its children and components; references inside it point into the copy.
-    internal static T Clone<T>(T original) where T : Object
+    // A new, active copy with children and components; references inside it point into the copy.
+    internal static T Clone<T>(T original, Transform parent) where T : Object
     {
       var map = new Dictionary<object, object>();
-      Copy(Go(original).transform, null, map);
+      Copy(Go(original).transform, parent, map);
       foreach (var c in map.Values.OfType<Component>().Where(c => !(c is Transform)))
         for (var t = c.GetType(); t != typeof(Component); t = t.BaseType)
           foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
@@ -230,14 +216,11 @@ namespace UnityEngine
       map[t.gameObject] = g;
       map[t] = g.transform;
       g.transform.parent = parent;
-      g.transform.localPosition = t.localPosition;
-      g.transform.localRotation = t.localRotation;
-      g.transform.localScale = t.localScale;
+      (g.transform.localPosition, g.transform.localRotation, g.transform.localScale) = (t.localPosition, t.localRotation, t.localScale);
       foreach (var c in t.gameObject.comps.Skip(1))
       {
         var k = (Component)c.Copy();
-        k.gameObject = g;
-        k.life = 0;
+        (k.gameObject, k.life) = (g, 0);
         g.comps.Add(k);
         map[c] = k;
       }
@@ -266,16 +249,16 @@ namespace UnityEngine
   public static class Resources
   {
     static readonly Dictionary<string, GameObject> loaded = new Dictionary<string, GameObject>();
-    // Builds Resources/<path>.prefab, one component type a line, into an inactive object outside the scene.
+    // Builds Resources/<path>.prefab, one component type a line, once, into an inactive object outside the scene.
     public static Object Load(string path)
     {
       if (loaded.TryGetValue(path, out GameObject g)) return g;
-      g = new GameObject(Path.GetFileName(path));
+      loaded[path] = g = new GameObject(Path.GetFileName(path));
       g.SetActive(false);
       Engine.Objects.Remove(g);
       foreach (string type in File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "Resources", path + ".prefab")))
         g.AddComponent(AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(type)).First(t => t != null));
-      return loaded[path] = g;
+      return g;
     }
   }
 
@@ -288,8 +271,7 @@ namespace UnityEngine
   public static class Input
   {
     static readonly Dictionary<string, float> values = new Dictionary<string, float>();
-    // The host's side: what the player presses.
-    public static void Set(string name, float value) => values[name] = value;
+    public static void Set(string name, float value) => values[name] = value; // the host's side
     public static float GetAxis(string axisName) => values.TryGetValue(axisName, out float v) ? v : 0;
     public static bool GetButton(string buttonName) => GetAxis(buttonName) != 0;
   }

@@ -46,8 +46,7 @@ namespace UnityEngine
 
   public struct Ray2D
   {
-    public Vector2 origin, direction;
-    public Ray2D(Vector2 origin, Vector2 direction) { this.origin = origin; this.direction = direction.normalized; }
+    public Ray2D(Vector2 origin, Vector2 direction) { }
   }
 
   public struct RaycastHit2D
