@@ -1,38 +1,36 @@
-// Plays Unity's part for the chat scene: builds it as its scene file would, runs frames, and takes standard
-// input as the user's clicks and typing: '/LABEL' turns that toggle on, any other line is typed and sent.
+// Plays Unity's part for the chat scene: builds it, runs frames, and takes input lines as clicks and typing.
 using System;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
+using System.Threading.Tasks;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 ChatScene.Build(args[0], args.Length > 1 ? int.Parse(args[1]) : new ClientConn().port);
-var input = GameObject.Find("SendContentInputField").GetComponent<InputField>();
-var send = GameObject.Find("Send").GetComponent<Button>();
-var privateText = Engine.Objects.First(g => g.name == "PrivateText").GetComponent<Text>();
-var lines = new ConcurrentQueue<string>();
-bool ended = false;
-new Thread(() => { for (string line; (line = Console.ReadLine()) != null;) lines.Enqueue(line); ended = true; }) { IsBackground = true }.Start();
+var input = ChatScene.Named("SendContentInputField").GetComponent<InputField>();
+var send = ChatScene.Named("Send").GetComponent<Button>();
+var privateText = ChatScene.Named("PrivateText").GetComponent<Text>();
+var next = Task.Run(Console.ReadLine);
 var seen = new HashSet<GameObject>();
 string shown = "";
 for (int idle = 0; idle < 50; Thread.Sleep(20))
 {
   Engine.Run(1);
-  if (lines.TryDequeue(out string line))
+  if (next.IsCompleted && next.Result == null) idle++;
+  else if (next.IsCompleted)
   {
-    idle = 0;
+    string line = next.Result;
+    next = Task.Run(Console.ReadLine);
     if (line.StartsWith("/"))
-      ChatScene.Toggle(line.Substring(1)).isOn = true;
+      ChatScene.Named(line.Substring(1)).GetComponent<Toggle>().isOn = true;
     else
     {
       input.text = line;
       send.onClick.Invoke();
     }
   }
-  else if (ended) idle++;
   foreach (var g in Engine.Objects.ToList())
     if (g.name == "MessageText" && seen.Add(g)) Console.WriteLine("log: " + g.GetComponent<Text>().text);
     else if (g.GetComponent<SelectFriend>() != null && seen.Add(g)) Console.WriteLine("friend: " + g.name);
@@ -67,10 +65,10 @@ public static class ChatScene
     panels[2].SetActive(false);
   }
 
-  public static Toggle Toggle(string label) =>
-    Engine.Objects.Select(g => g.GetComponent<Toggle>()).First(t => t != null && t.GetComponent<Text>().text == label);
+  // Toggles are named as labelled.
+  public static GameObject Named(string name) => Engine.Objects.FirstOrDefault(g => g.name == name);
 
-  static GameObject Make(string name, GameObject parent, params Type[] parts)
+  public static GameObject Make(string name, GameObject parent, params Type[] parts)
   {
     var g = new GameObject(name);
     g.transform.parent = parent?.transform;

@@ -56,7 +56,6 @@ public static class ChatServer
 
   static void Send(TcpClient client, int command, string data)
   {
-    byte[] b = AddProtocol.IncodeCommand(command, data);
-    try { client.GetStream().Write(b, 0, b.Length); } catch (Exception) { }
+    try { client.GetStream().Write(AddProtocol.IncodeCommand(command, data)); } catch (Exception) { }
   }
 }

@@ -1,131 +1,71 @@
-// Stand-in for the Unity engine, not Unity: the audio, sprite, animation, 2D physics, event and UI parts that src/ uses.
+// Stand-in for the Unity engine, not Unity: the audio, sprite, animation and 2D physics parts that src/ uses.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace UnityEngine
+namespace UnityEngine;
+
+public class AudioClip : Object { }
+
+public class AudioSource : Behaviour
 {
-  public class AudioClip : Object { }
-
-  public class AudioSource : Behaviour
-  {
-    public float volume = 1;
-    public bool mute, ignoreListenerVolume;
-    public AudioClip clip;
-    public bool isPlaying { get; private set; }
-    public void Play() => isPlaying = true;
-    public void Pause() => isPlaying = false;
-  }
-
-  public class SpriteRenderer : Component
-  {
-    public bool flipX;
-    public Color color = new Color(1, 1, 1, 1);
-    public Bounds bounds;
-  }
-
-  public class Animator : Behaviour
-  {
-    readonly Dictionary<string, bool> values = new Dictionary<string, bool>();
-    public void SetBool(string name, bool value) => values[name] = value;
-    public bool GetBool(string name) => values.TryGetValue(name, out bool v) && v;
-    public void SetTrigger(string name) => values[name] = true;
-  }
-
-  public class Collider2D : Behaviour { }
-
-  public class BoxCollider2D : Collider2D
-  {
-    public Vector2 size = new Vector2(1, 1), offset;
-  }
-
-  public class Rigidbody2D : Component
-  {
-    public Vector2 velocity;
-  }
-
-  public struct Ray2D
-  {
-    public Ray2D(Vector2 origin, Vector2 direction) { }
-  }
-
-  public struct RaycastHit2D
-  {
-    public Collider2D collider;
-    public float distance;
-    public static implicit operator bool(RaycastHit2D hit) => hit.collider != null;
-  }
-
-  public static class Physics2D
-  {
-    // The nearest enabled box along the ray within distance; distance 0 when the origin is inside it.
-    public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance)
-    {
-      direction = direction.normalized;
-      var hit = new RaycastHit2D();
-      foreach (var box in Engine.Objects.Where(g => g.activeInHierarchy).SelectMany(g => g.comps).OfType<BoxCollider2D>().Where(b => b.enabled))
-      {
-        Vector2 min = (Vector2)box.transform.position + box.offset - box.size / 2, max = min + box.size;
-        float near = 0, far = distance;
-        for (int i = 0; i < 2; i++)
-          if (direction[i] == 0) { if (origin[i] < min[i] || origin[i] > max[i]) far = -1; }
-          else
-          {
-            float a = (min[i] - origin[i]) / direction[i], b = (max[i] - origin[i]) / direction[i];
-            near = Math.Max(near, Math.Min(a, b));
-            far = Math.Min(far, Math.Max(a, b));
-          }
-        if (near <= far && (hit.collider == null || near < hit.distance)) hit = new RaycastHit2D { collider = box, distance = near };
-      }
-      return hit;
-    }
-  }
+  public float volume = 1;
+  public bool mute, ignoreListenerVolume;
+  public AudioClip clip;
+  public bool isPlaying { get; private set; }
+  public void Play() => isPlaying = true;
+  public void Pause() => isPlaying = false;
 }
 
-namespace UnityEngine.Events
+public class SpriteRenderer : Component
 {
-  public class UnityEventBase { }
-
-  public class UnityEvent : UnityEventBase
-  {
-    Action calls;
-    public void AddListener(Action call) => calls += call;
-    public void Invoke() => calls?.Invoke();
-  }
-
-  public class UnityEvent<T> : UnityEventBase
-  {
-    Action<T> calls;
-    public void AddListener(Action<T> call) => calls += call;
-    public void Invoke(T arg) => calls?.Invoke(arg);
-  }
+  public bool flipX;
+  public Color color = new Color(1, 1, 1, 1);
+  public Bounds bounds;
 }
 
-namespace UnityEngine.UI
+public class Animator : Behaviour
 {
-  public class Text : Behaviour { public string text = ""; }
-  public class InputField : Behaviour { public string text = ""; }
-  public class Slider : Behaviour { public float value; }
-  public class ToggleGroup : Behaviour { }
-  public class Button : Behaviour { public Events.UnityEvent onClick = new Events.UnityEvent(); }
+  readonly Dictionary<string, bool> values = new Dictionary<string, bool>();
+  public void SetBool(string name, bool value) => values[name] = value;
+  public bool GetBool(string name) => values.TryGetValue(name, out bool v) && v;
+  public void SetTrigger(string name) => values[name] = true;
+}
 
-  public class Toggle : Behaviour
+public class Collider2D : Behaviour { }
+
+public class BoxCollider2D : Collider2D { public Vector2 size = new Vector2(1, 1), offset; }
+public class Rigidbody2D : Component { public Vector2 velocity; }
+public struct Ray2D { public Ray2D(Vector2 origin, Vector2 direction) { } }
+
+public struct RaycastHit2D
+{
+  public Collider2D collider;
+  public float distance;
+  public static implicit operator bool(RaycastHit2D hit) => hit.collider != null;
+}
+
+public static class Physics2D
+{
+  // The nearest enabled box along the ray within distance; distance 0 when the origin is inside it.
+  public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance)
   {
-    bool on;
-    public ToggleGroup group;
-    public Events.UnityEvent<bool> onValueChanged = new Events.UnityEvent<bool>();
-    // Turning one on turns the others of its group off first, as Unity's ToggleGroup does.
-    public bool isOn
+    direction = direction.normalized;
+    var hit = new RaycastHit2D();
+    foreach (var box in Engine.Objects.Where(g => g.activeInHierarchy).SelectMany(g => g.comps).OfType<BoxCollider2D>().Where(b => b.enabled))
     {
-      get => on;
-      set
-      {
-        if (on == value) return;
-        if (value && group != null)
-          foreach (var other in Engine.Objects.SelectMany(g => g.comps).OfType<Toggle>().Where(t => t != this && t.group == group).ToList()) other.isOn = false;
-        on = value;
-        onValueChanged.Invoke(value);
-      }
+      Vector2 min = (Vector2)box.transform.position + box.offset - box.size / 2, max = min + box.size;
+      float near = 0, far = distance;
+      for (int i = 0; i < 2; i++)
+        if (direction[i] == 0) { if (origin[i] < min[i] || origin[i] > max[i]) far = -1; }
+        else
+        {
+          float a = (min[i] - origin[i]) / direction[i], b = (max[i] - origin[i]) / direction[i];
+          near = Math.Max(near, Math.Min(a, b));
+          far = Math.Min(far, Math.Max(a, b));
+        }
+      if (near <= far && (hit.collider == null || near < hit.distance)) hit = new RaycastHit2D { collider = box, distance = near };
     }
+    return hit;
   }
 }

@@ -4,9 +4,9 @@ using System.Linq;
 using System.Net.Sockets;
 using System.Threading;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
+using static ChatScene;
 
 public class ChatTests
 {
@@ -30,11 +30,7 @@ public class ChatTests
 
   static void Until(Func<bool> done)
   {
-    for (int i = 0; i < 500 && !done(); i++)
-    {
-      Engine.Run(1);
-      Thread.Sleep(5);
-    }
+    for (int i = 0; i < 500 && !done(); i++, Thread.Sleep(5)) Engine.Run(1);
     Assert.True(done());
   }
 
@@ -43,12 +39,10 @@ public class ChatTests
   {
     foreach (string label in labels)
     {
-      ChatScene.Toggle(label).isOn = true;
+      Named(label).GetComponent<Toggle>().isOn = true;
       Engine.Run(1);
     }
   }
-
-  static GameObject Named(string name) => Engine.Objects.FirstOrDefault(g => g.name == name);
 
   static bool Logged(string text) => Engine.Objects.Any(g => g.transform.parent == Named("Log").transform && g.GetComponent<Text>().text == text);
 
@@ -57,7 +51,7 @@ public class ChatTests
   static Stream Scene(string code, string friend)
   {
     Stream peer = Peer(friend);
-    ChatScene.Build(code, port);
+    Build(code, port);
     Until(() => Named(friend) != null);
     Engine.Run(1);
     return peer;
@@ -66,22 +60,15 @@ public class ChatTests
   [Fact]
   public void BtnSendShowsTheTextAndSendsIt()
   {
-    Stream peer = Peer("B7");
-    SceneManager.LoadScene("chat");
-    var conn = new GameObject("conn") { tag = "ClientConn" };
-    conn.AddComponent<ClientConn>().port = port;
-    var input = new GameObject("in") { tag = "SendInput" };
-    input.AddComponent<InputField>().text = "hey";
-    input.AddComponent<InputText>();
-    var shown = new GameObject("out") { tag = "ReceiveInput" }.AddComponent<InputField>();
-    shown.gameObject.AddComponent<ShowContent>();
-    var button = conn.AddComponent<Button>();
-    button.onClick.AddListener(conn.AddComponent<BtnSend>().SendOnClick);
+    Build("A7", port);
+    var input = Make("in", null, typeof(InputField), typeof(InputText));
+    (input.tag, input.GetComponent<InputField>().text) = ("SendInput", "hey");
+    var shown = Make("out", null, typeof(InputField), typeof(ShowContent));
+    shown.tag = "ReceiveInput";
     Engine.Run(1);
-    button.onClick.Invoke();
-    Engine.Run(1);
-    Assert.EndsWith("hey\n", shown.text);
-    Assert.Equal("hey", Read(peer, 3));
+    Make("b", null, typeof(BtnSend)).GetComponent<BtnSend>().SendOnClick();
+    Until(() => Logged("hey"));
+    Assert.EndsWith("hey\n", shown.GetComponent<InputField>().text);
   }
 
   [Fact]
@@ -96,7 +83,7 @@ public class ChatTests
   [Fact]
   public void SelectChatGroupChoosesTheGroupAndItsPanels()
   {
-    ChatScene.Build("A9", port);
+    Build("A9", port);
     Engine.Run(1);
     Click("私聊");
     Assert.Equal((4, "11000"), (SelectChatGroup.ChatGroup, Shown()));

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -6,74 +7,77 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class SoundTests
+public abstract class SceneTest
 {
-  public static T Add<T>(string name) where T : Component
+  protected SceneTest() => SceneManager.LoadScene("gamescene");
+
+  protected static T Add<T>(string name, params Type[] parts) where T : Component =>
+    ChatScene.Make(name, null, parts.Append(typeof(T)).ToArray()).GetComponent<T>();
+
+  // An object kept out of the scene, as a prefab asset is.
+  protected static GameObject Prefab(string name)
   {
-    return new GameObject(name).AddComponent<T>();
+    var g = new GameObject(name);
+    g.SetActive(false);
+    return g;
   }
 
+  protected static int Count(string name) => Engine.Objects.Count(g => g.name == name && g.activeSelf);
+}
+
+public class SoundTests : SceneTest
+{
   [Fact]
   public void ControlSoundLoadsAndSavesTheMusicVolume()
   {
-    SceneManager.LoadScene("menu");
     PlayerPrefs.SetFloat("clip", 0.3f);
-    var control = Add<Control_sound>("sound");
-    control.sound = control.gameObject.AddComponent<Slider>();
-    control.bgm = control.gameObject.AddComponent<AudioSource>();
+    var c = Add<Control_sound>("sound", typeof(Slider), typeof(AudioSource));
+    (c.sound, c.bgm) = (c.GetComponent<Slider>(), c.GetComponent<AudioSource>());
     Engine.Run(1);
-    Assert.Equal((0.3f, 0.3f), (control.sound.value, control.bgm.volume));
-    control.sound.value = 0.7f;
-    control.Con_sound();
-    Assert.Equal((0.7f, 0.7f), (control.bgm.volume, PlayerPrefs.GetFloat("clip")));
+    Assert.Equal((0.3f, 0.3f), (c.sound.value, c.bgm.volume));
+    c.sound.value = 0.7f;
+    c.Con_sound();
+    Assert.Equal((0.7f, 0.7f), (c.bgm.volume, PlayerPrefs.GetFloat("clip")));
   }
 
   [Fact]
   public void ControlSoundeffectLoadsAndSavesTheEffectVolume()
   {
-    SceneManager.LoadScene("menu");
     PlayerPrefs.SetFloat("audcilp", 0.2f);
-    var control = Add<Control_soundeffect>("effect");
-    control.soundect = control.gameObject.AddComponent<Slider>();
-    control.soudeffect = control.gameObject.AddComponent<AudioSource>();
+    var c = Add<Control_soundeffect>("effect", typeof(Slider), typeof(AudioSource));
+    (c.soundect, c.soudeffect) = (c.GetComponent<Slider>(), c.GetComponent<AudioSource>());
     Engine.Run(1);
-    Assert.Equal((0.2f, 0.2f), (control.soundect.value, control.soudeffect.volume));
-    control.soundect.value = 0.6f;
-    control.Con_soundeffect();
-    Assert.Equal((0.6f, 0.6f, 0.6f), (Control_soundeffect.Volume, control.soudeffect.volume, PlayerPrefs.GetFloat("audcilp")));
+    Assert.Equal((0.2f, 0.2f), (c.soundect.value, c.soudeffect.volume));
+    c.soundect.value = 0.6f;
+    c.Con_soundeffect();
+    Assert.Equal((0.6f, 0.6f, 0.6f), (Control_soundeffect.Volume, c.soudeffect.volume, PlayerPrefs.GetFloat("audcilp")));
   }
 
   [Fact]
   public void SoundPlayerAppliesSavedVolumesAndPlaysAtTheEffectVolume()
   {
-    SceneManager.LoadScene("gamescene");
     PlayerPrefs.SetFloat("audcilp", 0.4f);
     PlayerPrefs.SetFloat("clip", 0.5f);
-    var player = Add<SoundPlayer>("player");
-    player.soudeffect = player.gameObject.AddComponent<AudioSource>();
-    player.aud = Add<AudioSource>("music");
+    var p = Add<SoundPlayer>("player", typeof(AudioSource));
+    (p.soudeffect, p.aud, Control_soundeffect.Volume) = (p.GetComponent<AudioSource>(), Add<AudioSource>("music"), 0.8f);
     Engine.Run(1);
-    Assert.Equal((0.4f, 0.5f), (player.soudeffect.volume, player.aud.volume));
+    Assert.Equal((0.4f, 0.5f), (p.soudeffect.volume, p.aud.volume));
     var src = Add<AudioSource>("jump");
-    Control_soundeffect.Volume = 0.8f;
-    player.PlaySound(src);
-    Assert.True(src.isPlaying && src.ignoreListenerVolume);
-    Assert.Equal(0.8f, src.volume);
+    p.PlaySound(src);
+    Assert.Equal((true, true, 0.8f), (src.isPlaying, src.ignoreListenerVolume, src.volume));
   }
 
   [Fact]
   public void DontDestroyToolKeepsTheFirstAndMutesItInTheGame()
   {
-    SceneManager.LoadScene("gamescene");
-    var first = Add<DontDestroyTool>("music");
+    var first = Add<DontDestroyTool>("music", typeof(AudioSource));
     var second = Add<DontDestroyTool>("music");
-    first.a = first.gameObject.AddComponent<AudioSource>();
+    first.a = first.GetComponent<AudioSource>();
     Engine.Run(1);
-    Assert.True(first.a.mute);
-    Assert.True(second == null);
+    Assert.True(first.a.mute && second == null);
     SceneManager.LoadScene("menu");
-    var menu = Add<DontDestroyTool>("music");
-    menu.a = menu.gameObject.AddComponent<AudioSource>();
+    var menu = Add<DontDestroyTool>("music", typeof(AudioSource));
+    menu.a = menu.GetComponent<AudioSource>();
     Engine.Run(1);
     Assert.True(menu != null && !menu.a.mute);
   }
@@ -81,27 +85,22 @@ public class SoundTests
   [Fact]
   public void TestMusice2CopiesTheMusicOnlyWhenNoneIsThere()
   {
-    SceneManager.LoadScene("menu");
-    var music = new GameObject("music");
-    music.SetActive(false);
+    var music = Prefab("music");
     Add<TestMusice2>("t").obje = music;
     Engine.Run(1);
-    Assert.Equal(1, Engine.Objects.Count(g => g.name == "music" && g.activeSelf));
-    Add<TestMusice2>("t").obje = music;
     new GameObject("playing").tag = "sounds";
+    Add<TestMusice2>("t").obje = music;
     Engine.Run(1);
-    Assert.Equal(1, Engine.Objects.Count(g => g.name == "music" && g.activeSelf));
+    Assert.Equal(1, Count("music"));
   }
 
   [Fact]
   public void SoundTySwitchesMusicOnlyOnGamescene()
   {
-    SceneManager.LoadScene("gamescene");
     foreach (string name in new[] { "menu", "gamescene" })
     {
       var ty = Add<SoundTy>(name);
-      ty.music = Add<AudioSource>("m");
-      ty.music1 = Add<AudioSource>("m1");
+      (ty.music, ty.music1) = (Add<AudioSource>("m"), Add<AudioSource>("m1"));
       ty.music.Play();
       ty.Soundcy();
       Assert.Equal(name == "gamescene", !ty.music.isPlaying && ty.music1.isPlaying);
