@@ -7,13 +7,13 @@ public class Control_sound : MonoBehaviour
   public UnityEngine.UI.Slider sound;
   void Awake()
   {
-    get_clip = PlayerPrefs.GetFloat("clip");
+    get_clip = PlayerPrefs.GetFloat("clip", 1);
     sound.value = get_clip;
     bgm.volume = sound.value;
   }
   void Update()
   {
-    get_clip = PlayerPrefs.GetFloat("clip");
+    get_clip = PlayerPrefs.GetFloat("clip", 1);
   }
   public void Con_sound()
   {

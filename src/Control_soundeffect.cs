@@ -6,7 +6,7 @@ public class Control_soundeffect : MonoBehaviour
   public AudioSource soudeffect;
   void Start()
   {
-    soundect.value = PlayerPrefs.GetFloat("audcilp");
+    soundect.value = PlayerPrefs.GetFloat("audcilp", 1);
     soudeffect.volume = soundect.value;
   }
   void Update()

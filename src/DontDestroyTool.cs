@@ -18,6 +18,7 @@ public class DontDestroyTool : MonoBehaviour
     else
     {
       Instance = this;
+      DontDestroyOnLoad(gameObject);
 
       if (currentSceneName == "gamescene")
       {

@@ -12,8 +12,8 @@ public class SoundPlayer:MonoBehaviour
   }
   public void Aud()
   {
-    soudeffect.volume = PlayerPrefs.GetFloat("audcilp");
-    aud.volume = PlayerPrefs.GetFloat("clip");
+    soudeffect.volume = PlayerPrefs.GetFloat("audcilp", 1);
+    aud.volume = PlayerPrefs.GetFloat("clip", 1);
   }
 
   public void PlaySound(AudioSource src)

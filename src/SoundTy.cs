@@ -12,7 +12,7 @@ public class SoundTy : MonoBehaviour
   }
   public void Soundcy()
 {
-  if (this.name == "gamescene")
+  if (SceneManager.GetActiveScene().name == "gamescene")
   {
     music.Pause();
     music1.Play();

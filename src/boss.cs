@@ -161,8 +161,7 @@ public class boss : MonoBehaviour
   }
   public void Gam()
 {
-  Instantiate(gam);
-  gam.transform.position = new Vector2(1.1f, -1.5f);
+  Instantiate(gam).transform.position = new Vector2(1.1f, -1.5f);
   help.gameObject.SetActive(true);
 }
   public void coat()

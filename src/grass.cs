@@ -25,13 +25,11 @@ public class grass : MonoBehaviour
   void CreatGrass()
   {
 
-    if (grass1 != null)
-      return;
-    grass1 = Instantiate(creatgrass, gr1, Quaternion.identity);
+    if (grass1 == null)
+      grass1 = Instantiate(creatgrass, gr1, Quaternion.identity);
 
-    if (grass2 != null)
-      return;
-    grass2 = Instantiate(creatgrass, gr2, Quaternion.identity);
+    if (grass2 == null)
+      grass2 = Instantiate(creatgrass, gr2, Quaternion.identity);
 
   }
 }

@@ -10,7 +10,7 @@ namespace UnityEngine;
 
 public class Object
 {
-  internal bool dead;
+  internal bool dead, kept;
   public virtual string name { get; set; }
   public static bool operator ==(Object a, Object b) => a is null || a.dead ? b is null || b.dead : ReferenceEquals(a, b);
   public static bool operator !=(Object a, Object b) => !(a == b);
@@ -23,6 +23,7 @@ public class Object
     (Engine.Go(copy).transform.position, Engine.Go(copy).transform.rotation) = (position, rotation);
     return copy;
   }
+  public static void DontDestroyOnLoad(Object target) => Engine.Go(target).kept = true;
   public static void Destroy(Object obj, float t = 0) => Engine.Start(null, Engine.Later(obj, t));
 }
 
@@ -119,7 +120,7 @@ public class Transform : Component
   }
 }
 
-// The host's side: the scene's objects and the frame loop.
+// The host's side.
 public static class Engine
 {
   public static readonly List<GameObject> Objects = new List<GameObject>();
@@ -185,7 +186,7 @@ public static class Engine
   }
   internal static void Load(string scene)
   {
-    Objects.ToList().ForEach(Kill);
+    Objects.Where(g => !g.kept).ToList().ForEach(Kill);
     routines.Clear();
     (Time.time, SceneManagement.SceneManager.active.name) = (0, scene);
   }
@@ -237,7 +238,8 @@ public static class Debug
 public static class PlayerPrefs
 {
   static readonly Dictionary<string, float> values = new Dictionary<string, float>();
-  public static float GetFloat(string key) => values.TryGetValue(key, out float v) ? v : 0;
+  public static float GetFloat(string key, float defaultValue = 0) => values.TryGetValue(key, out float v) ? v : defaultValue;
+  public static void DeleteAll() => values.Clear();
   public static void SetFloat(string key, float value) => values[key] = value;
 }
 

@@ -118,7 +118,7 @@ public class GameTests : SceneTest
     Assert.True(work.mo == 2 && animator.GetBool("dead"));
     boss.Cleaning();
     boss.Gam();
-    Assert.True(boss.aud.isPlaying && Count("gam") == 1 && boss.help.activeSelf);
+    Assert.True(boss.aud.isPlaying && Count("gam") == 1 && GameObject.Find("gam").transform.position.x == 1.1f && boss.help.activeSelf);
   }
 
   [Fact]
@@ -169,9 +169,11 @@ public class GameTests : SceneTest
     (g.grass1, g.grass2, g.creatgrass) = (new GameObject("g1"), new GameObject("g2"), Prefab("new"));
     g.grass2.transform.position = Vector2.right;
     Engine.Run(1);
-    UnityEngine.Object.Destroy(g.grass1);
     UnityEngine.Object.Destroy(g.grass2);
     Engine.Run(55);
+    Assert.Equal("new", g.grass2.name);
+    UnityEngine.Object.Destroy(g.grass1);
+    Engine.Run(100);
     Assert.Equal(("new", 0, "new", 1), (g.grass1.name, g.grass1.transform.position.x, g.grass2.name, g.grass2.transform.position.x));
   }
 

@@ -30,14 +30,16 @@ public class SoundTests : SceneTest
   [Fact]
   public void ControlSoundLoadsAndSavesTheMusicVolume()
   {
-    PlayerPrefs.SetFloat("clip", 0.3f);
-    var c = Add<Control_sound>("sound", typeof(Slider), typeof(AudioSource));
-    (c.sound, c.bgm) = (c.GetComponent<Slider>(), c.GetComponent<AudioSource>());
-    Engine.Run(1);
-    Assert.Equal((0.3f, 0.3f), (c.sound.value, c.bgm.volume));
-    c.sound.value = 0.7f;
-    c.Con_sound();
-    Assert.Equal((0.7f, 0.7f), (c.bgm.volume, PlayerPrefs.GetFloat("clip")));
+    PlayerPrefs.DeleteAll();
+    foreach (float saved in new[] { 1, 0.7f })
+    {
+      var c = Add<Control_sound>("sound", typeof(Slider), typeof(AudioSource));
+      (c.sound, c.bgm) = (c.GetComponent<Slider>(), c.GetComponent<AudioSource>());
+      Engine.Run(1);
+      Assert.Equal((saved, saved), (c.sound.value, c.bgm.volume));
+      c.sound.value = 0.7f;
+      c.Con_sound();
+    }
   }
 
   [Fact]
@@ -70,16 +72,18 @@ public class SoundTests : SceneTest
   [Fact]
   public void DontDestroyToolKeepsTheFirstAndMutesItInTheGame()
   {
-    var first = Add<DontDestroyTool>("music", typeof(AudioSource));
-    var second = Add<DontDestroyTool>("music");
+    var first = Add<DontDestroyTool>("bgm", typeof(AudioSource));
     first.a = first.GetComponent<AudioSource>();
     Engine.Run(1);
-    Assert.True(first.a.mute && second == null);
     SceneManager.LoadScene("menu");
-    var menu = Add<DontDestroyTool>("music", typeof(AudioSource));
+    var second = Add<DontDestroyTool>("bgm");
+    Engine.Run(1);
+    Assert.True(first.a.mute && second == null);
+    DontDestroyTool.Instance = null;
+    var menu = Add<DontDestroyTool>("bgm", typeof(AudioSource));
     menu.a = menu.GetComponent<AudioSource>();
     Engine.Run(1);
-    Assert.True(menu != null && !menu.a.mute);
+    Assert.False(menu.a.mute);
   }
 
   [Fact]
@@ -99,7 +103,8 @@ public class SoundTests : SceneTest
   {
     foreach (string name in new[] { "menu", "gamescene" })
     {
-      var ty = Add<SoundTy>(name);
+      SceneManager.LoadScene(name);
+      var ty = Add<SoundTy>("ty");
       (ty.music, ty.music1) = (Add<AudioSource>("m"), Add<AudioSource>("m1"));
       ty.music.Play();
       ty.Soundcy();
