@@ -22,11 +22,9 @@ public class LoadFriend : MonoBehaviour
 
   void Start()
   {
-    string code = UserInfor.UserCode;
-    FindFriend(code);
+    FindFriend(UserInfor.UserCode);
     ShowFriendPanel = GameObject.FindGameObjectWithTag("ShowFriendPanel");
-    GameObject Load = Resources.Load("Prefabs/FriendToggle") as GameObject;
-    friend = Load.GetComponent<Toggle>();
+    friend = (Resources.Load("Prefabs/FriendToggle") as GameObject).GetComponent<Toggle>();
   }
 
   void Update()

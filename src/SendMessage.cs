@@ -27,8 +27,7 @@ public class SendMessage : IsClickButton
           b = AddProtocol.IncodeCommand(_sendType, data);
           break;
         case 4:
-          string friendCode = SelectFriend.FriendCode;
-          b = AddProtocol.IncodeCommand(_sendType, new string[] { friendCode, UserInfor.UserCode, data });
+          b = AddProtocol.IncodeCommand(_sendType, new string[] { SelectFriend.FriendCode, UserInfor.UserCode, data });
           ReceiveMessage.WeChat = data;
           break;
         case 6:

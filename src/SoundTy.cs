@@ -7,8 +7,6 @@ public class SoundTy : MonoBehaviour
   public float musicVolume;
   void Start()     
   {        
-    int a=SceneManager.GetActiveScene().buildIndex;  
-    string b=SceneManager.GetActiveScene().name;     
   }
   public void Soundcy()
 {

@@ -41,7 +41,6 @@ public class bgmove : MonoBehaviour
 
   public void move()
   {
-    Vector3 t = transform.position - player.position;//便宜
     Vector3 playermove = player.position - playerpo;
     Vector3 playertotopositon = player.position + Toplayerposition;
     //调整speed得到合适的速度，使输入到bg的速度合适

@@ -36,8 +36,7 @@ public class boss : MonoBehaviour
   {
     distance = Vector2.Distance(gameObject.transform.position, player.transform.position);
     ss = (gameObject.transform.position - player.transform.position).x;
-    float s1 = (gameObject.transform.position - player.transform.position).x;
-    if (ss < 0 && Mathf.Abs(s1) > 1)
+    if (ss < 0 && Mathf.Abs(ss) > 1)
     {
       gameObject.GetComponent<SpriteRenderer>().flipX = true;
       ss = -1;

@@ -12,8 +12,6 @@ public class js : MonoBehaviour
   // Update is called once per frame
   void FixedUpdate()
 {
-  Ray2D ray = new Ray2D(rig.position, -Vector2.up);
-
       RaycastHit2D hit = Physics2D.Raycast(gameObject.transform.position, -Vector2.up, 0.01f);
 
       if (hit == true)

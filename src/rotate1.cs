@@ -29,7 +29,6 @@ public class rotate1: MonoBehaviour
   void FixedUpdate()
 {
   z = map.transform.rotation.z;
-  Mathf.LerpAngle(0f, -90, Time.deltaTime);
   if (st == true)
     {
       if (z<=-0.69)
@@ -51,11 +50,8 @@ public class rotate1: MonoBehaviour
 }
 public void Ro()
 {
-  Vector3 r1 = new Vector3(0, 0, 0);
-  Vector3 r2 = new Vector3(0, 0, 90);
   st = true;
   z = map.transform.rotation.z;
-  Quaternion qa = Quaternion.Euler(10, 10, 10);
 }
 public void ReRo()
 {

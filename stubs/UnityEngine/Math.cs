@@ -71,7 +71,6 @@ public struct Bounds { public Vector3 size; }
 public static class Mathf
 {
   public static float Abs(float f) => Math.Abs(f);
-  public static float LerpAngle(float a, float b, float t) => a + (((b - a) % 360 + 540) % 360 - 180) * Math.Max(0, Math.Min(1, t));
 }
 
 public static class Random

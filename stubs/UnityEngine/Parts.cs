@@ -36,7 +36,6 @@ public class Collider2D : Behaviour { }
 
 public class BoxCollider2D : Collider2D { public Vector2 size = new Vector2(1, 1), offset; }
 public class Rigidbody2D : Component { public Vector2 velocity; }
-public struct Ray2D { public Ray2D(Vector2 origin, Vector2 direction) { } }
 
 public struct RaycastHit2D
 {

@@ -52,7 +52,7 @@ namespace UnityEngine.UI
 
 namespace UnityEngine.SceneManagement
 {
-  public struct Scene { public string name; public int buildIndex; }
+  public struct Scene { public string name; }
 
   public static class SceneManager
   {
