@@ -50,9 +50,9 @@ public class LoadFriend : MonoBehaviour
 
   public void ShowFriend(string name)
   {
-    Toggle a = Instantiate(friend, ShowFriendPanel.transform);
-    a.group = ShowFriendPanel.GetComponent<ToggleGroup>();
-    a.name = name;
-    a.GetComponentInChildren<Text>().text = name;
+    Toggle toggle = Instantiate(friend, ShowFriendPanel.transform);
+    toggle.group = ShowFriendPanel.GetComponent<ToggleGroup>();
+    toggle.name = name;
+    toggle.GetComponentInChildren<Text>().text = name;
   }
 }

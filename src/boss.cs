@@ -19,7 +19,7 @@ public class boss : MonoBehaviour
   public float firetime;
   public float intervaltime = 1.5f;
   private float distance;
-  private float ss;
+  private float side;
   public bool hurt;
   public bool c_hp;
   public GameObject help;
@@ -35,15 +35,15 @@ public class boss : MonoBehaviour
   void FixedUpdate()
   {
     distance = Vector2.Distance(gameObject.transform.position, player.transform.position);
-    ss = (gameObject.transform.position - player.transform.position).x;
-    if (ss < 0 && Mathf.Abs(ss) > 1)
+    side = (gameObject.transform.position - player.transform.position).x;
+    if (side < 0 && Mathf.Abs(side) > 1)
     {
       gameObject.GetComponent<SpriteRenderer>().flipX = true;
-      ss = -1;
+      side = -1;
     }
     else
     {
-      gameObject.GetComponent<SpriteRenderer>().flipX = false; ss = 1;
+      gameObject.GetComponent<SpriteRenderer>().flipX = false; side = 1;
     }
     if (!hurt)
     {
@@ -66,13 +66,13 @@ public class boss : MonoBehaviour
   }
   public void fire_2()
   {
-    float l = -18;
+    float angle = -18;
     for (int a = 0; a < 3; a++)
     {
       bullet = Instantiate(bullet_c);
       bullet.transform.position = new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, -2);
-      bullet.transform.eulerAngles = new Vector3(0.0f, 0.0f, l);
-      l += 18;
+      bullet.transform.eulerAngles = new Vector3(0.0f, 0.0f, angle);
+      angle += 18;
 
     }
   }
@@ -113,9 +113,9 @@ public class boss : MonoBehaviour
     StartCoroutine(move());
   }
 }
-  public void OnTriggerStay2D(Collider2D co)
+  public void OnTriggerStay2D(Collider2D collision)
 {
-  if (co.gameObject.tag == "sounds")
+  if (collision.gameObject.tag == "sounds")
   {
     hurt = true;
     if (c_hp == false)
@@ -123,27 +123,27 @@ public class boss : MonoBehaviour
       hp--;
       c_hp = true;
     }
-    Destroy(co.gameObject);
+    Destroy(collision.gameObject);
   }
 }
   public void clear()
 {
   if (hp < 6 && trash[0] != null)
   {
-    trash[0].gameObject.transform.Translate(Vector2.left * -ss * 2 * Time.deltaTime);
-    StartCoroutine(de(trash[0], 1));
+    trash[0].gameObject.transform.Translate(Vector2.left * -side * 2 * Time.deltaTime);
+    StartCoroutine(destroyLater(trash[0], 1));
   }
   if (hp < 4 && trash[1] != null)
 
   {
-    trash[1].gameObject.transform.Translate(Vector2.left * -ss * 2 * Time.deltaTime);
-    StartCoroutine(de(trash[1], 1));
+    trash[1].gameObject.transform.Translate(Vector2.left * -side * 2 * Time.deltaTime);
+    StartCoroutine(destroyLater(trash[1], 1));
   }
   if (hp < 2 && trash[2] != null)
 
   {
-    trash[2].gameObject.transform.Translate(Vector2.up * ss * 2 * Time.deltaTime);
-    StartCoroutine(de(trash[2], 1));
+    trash[2].gameObject.transform.Translate(Vector2.up * side * 2 * Time.deltaTime);
+    StartCoroutine(destroyLater(trash[2], 1));
   }
 }
   public void dead()
@@ -180,12 +180,12 @@ public class boss : MonoBehaviour
 {
   yield return new WaitForSeconds(1);
   speed = 5;
-  forth = ss;
+  forth = side;
 }
-  IEnumerator de(GameObject co, float time)
+  IEnumerator destroyLater(GameObject target, float time)
 {
   yield return new WaitForSeconds(1);
-  Destroy(co);
+  Destroy(target);
 }
 
 }

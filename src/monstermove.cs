@@ -52,12 +52,12 @@ public class monstermove : MonoBehaviour
   }
   public void Parcl()
   {
-    Object pa = Instantiate(parcl, gameObject.transform.position, Quaternion.identity);
+    Object particles = Instantiate(parcl, gameObject.transform.position, Quaternion.identity);
     gameObject.transform.localScale = new Vector3(gameObject.transform.localScale.x - 0.1f, gameObject.transform.localScale.y - 0.1f, 0);
     speed = 0;
     gameObject.GetComponent<Collider2D>().enabled = false;
     StartCoroutine(Colora());
-    Destroy(pa, 1);
+    Destroy(particles, 1);
     Destroy(gameObject,1);
   }
   IEnumerator Colora()
