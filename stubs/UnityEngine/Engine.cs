@@ -20,10 +20,10 @@ public class Object
   public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
   {
     T copy = Engine.Clone(original, null);
-    (Engine.Go(copy).transform.position, Engine.Go(copy).transform.rotation) = (position, rotation);
+    (Engine.GameObjectOf(copy).transform.position, Engine.GameObjectOf(copy).transform.rotation) = (position, rotation);
     return copy;
   }
-  public static void DontDestroyOnLoad(Object target) => Engine.Go(target).kept = true;
+  public static void DontDestroyOnLoad(Object target) => Engine.GameObjectOf(target).kept = true;
   public static void Destroy(Object obj, float t = 0) => Engine.Start(null, Engine.Later(obj, t));
 }
 
@@ -190,12 +190,12 @@ public static class Engine
     routines.Clear();
     (Time.time, SceneManagement.SceneManager.active.name) = (0, scene);
   }
-  internal static GameObject Go(Object obj) => obj as GameObject ?? ((Component)obj).gameObject;
+  internal static GameObject GameObjectOf(Object obj) => obj as GameObject ?? ((Component)obj).gameObject;
   // A new, active copy with children and components; references inside it point into the copy.
   internal static T Clone<T>(T original, Transform parent) where T : Object
   {
     var map = new Dictionary<object, object>();
-    Copy(Go(original).transform, parent, map);
+    Copy(GameObjectOf(original).transform, parent, map);
     foreach (var c in map.Values.OfType<Component>().Where(c => !(c is Transform)))
       for (var t = c.GetType(); t != typeof(Component); t = t.BaseType)
         foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
@@ -215,10 +215,10 @@ public static class Engine
     (g.transform.localPosition, g.transform.localRotation, g.transform.localScale) = (t.localPosition, t.localRotation, t.localScale);
     foreach (var c in t.gameObject.comps.Skip(1))
     {
-      var k = (Component)c.Copy();
-      (k.gameObject, k.life) = (g, 0);
-      g.comps.Add(k);
-      map[c] = k;
+      var copy = (Component)c.Copy();
+      (copy.gameObject, copy.life) = (g, 0);
+      g.comps.Add(copy);
+      map[c] = copy;
     }
     foreach (var child in t.children) Copy(child, g.transform, map);
   }

@@ -45,12 +45,12 @@ public class GameTests : SceneTest
   static void Turns(Transform map, Action there, Action back, float z)
   {
     Engine.Run(1);
-    foreach (var (turn, q, y) in new[] { (there, z, z < 0 ? 1f : -1f), (back, 0, 0) })
+    foreach (var (turn, rotation, y) in new[] { (there, z, z < 0 ? 1f : -1f), (back, 0, 0) })
     {
       Playermove.instance.MoveSpeed = 0;
       turn();
       Engine.Run(60);
-      Assert.Equal((q, y, 6), ((float)Math.Round(map.rotation.z, 3), (float)Math.Round(map.position.y, 3), Playermove.instance.MoveSpeed));
+      Assert.Equal((rotation, y, 6), ((float)Math.Round(map.rotation.z, 3), (float)Math.Round(map.position.y, 3), Playermove.instance.MoveSpeed));
     }
   }
 
