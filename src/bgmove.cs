@@ -42,9 +42,9 @@ public class bgmove : MonoBehaviour
   public void move()
   {
     Vector3 playermove = player.position - playerpo;
-    Vector3 playertotopositon = player.position + Toplayerposition;
+    Vector3 followPosition = player.position + Toplayerposition;
     //调整speed得到合适的速度，使输入到bg的速度合适
-    bgposition = new Vector3(playertotopositon.x - playermove.x / speed, playertotopositon.y, 3);
+    bgposition = new Vector3(followPosition.x - playermove.x / speed, followPosition.y, 3);
     transform.position = bgposition;
   }
 }

@@ -56,11 +56,11 @@ public class monstermove : MonoBehaviour
     gameObject.transform.localScale = new Vector3(gameObject.transform.localScale.x - 0.1f, gameObject.transform.localScale.y - 0.1f, 0);
     speed = 0;
     gameObject.GetComponent<Collider2D>().enabled = false;
-    StartCoroutine(Colora());
+    StartCoroutine(Fade());
     Destroy(particles, 1);
     Destroy(gameObject,1);
   }
-  IEnumerator Colora()
+  IEnumerator Fade()
   {
     while (colora.color.a > 0) 
     { 
